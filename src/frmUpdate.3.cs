@@ -24,6 +24,20 @@ namespace EaseUpdate
         {
             return "OLD_DB_PASSWORD_PLACEHOLDER";
         }
+        /// <summary>
+        /// The new password that UpdateDBVersion407To408 gives the database: the current one.
+        /// </summary>
+        private string EncryptedUserName()
+        {
+            return EasePassword();
+        }
+        /// <summary>
+        /// The password that UpdateDBVersion407To408 replaces: the old one.
+        /// </summary>
+        private string Encrypt()
+        {
+            return EasePassword_old();
+        }
         // Sets the connetion for the update
         private void SetConnection408()
         {
@@ -33,7 +47,7 @@ namespace EaseUpdate
             // ServerName is missing or blank.
             if (DataServer != string.Empty)
             {
-                EaseShared.EaseHelper.ConnectedTo = EaseShared.EaseConstants.ConnectionType.SQL;
+                EaseShared.EaseHelper.ConnectedTo = EaseShared.EaseConstants.ConnectionType.SQLServer;
                 EaseShared.EaseHelper.SetConnection();
             }
             else

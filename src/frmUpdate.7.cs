@@ -13,6 +13,18 @@ namespace EaseUpdate
     {
         #region "UpdateDatabase_Support"
         /// <summary>
+        /// Fills NULL columns with the same defaults as UpdateDBVersion398To399, on SQL Server
+        /// connections only, so that UpdateDBVersion399To400 can make those columns NOT NULL. Any
+        /// other provider returns before anything runs.
+        /// </summary>
+        public void UpdateDBVersion397To398()
+        {
+            if (EaseHelper.ConnectedTo != EaseConstants.ConnectionType.SQLServer)
+                return;
+            EaseShared.EaseHelper.ExecuteCommand(sNullDefaultsCmd, 30);
+        }
+
+        /// <summary>
         /// Fills NULL columns with fixed defaults across the lookup and data tables, on MySQL
         /// connections only. Any other provider returns before anything runs, so on those databases
         /// this step changes nothing.
@@ -20,14 +32,24 @@ namespace EaseUpdate
         public void UpdateDBVersion398To399()
         {
             // MySQL update: create defaults for NULL values in next version
-            if (EaseHelper.ConnectedTo != DataProvider.MySql) // run only for mysql, MsSql was run in version 3.0.9.7
+            if (EaseHelper.ConnectedTo != EaseConstants.ConnectionType.MySql) // run only for mysql, MsSql was run in version 3.0.9.7
                 return;
             // Every statement changes only rows whose column IS NULL, so rows that already hold a
             // value are never overwritten, and running the method a second time is harmless. For
             // example, if tblReceipt has 3 rows with a NULL Printed value, the first run sets
             // those 3 rows to 0 and a later run matches 0 rows. Keep that guard on any statement
             // added here, or a rerun would reset real data.
-            string sCmd = @" 
+            string sCmd = sNullDefaultsCmd;
+
+            // The whole list goes out in a single call, and the same 30 is passed however many
+            // statements the list holds. If the list grows, check that argument along with it.
+            EaseShared.EaseHelper.ExecuteCommand(sCmd, 30);
+
+        }
+
+        // The defaults for NULL values, sent as one batch by UpdateDBVersion397To398 on SQL Server
+        // and by UpdateDBVersion398To399 on MySQL.
+        private const string sNullDefaultsCmd = @" 
                     UPDATE ltbSalutation  SET System=0 WHERE System IS NULL
 	                UPDATE ltbVolunteerScheduleActivityStatus  SET System=0 WHERE System IS NULL
 	                UPDATE tblCampaign  SET MailCount=0 WHERE MailCount IS NULL
@@ -187,12 +209,6 @@ namespace EaseUpdate
 	                UPDATE ltbPaymentMethod  SET System=0 WHERE System IS NULL
 	                UPDATE ltbPledgeDecline  SET System=0 WHERE System IS NULL
                     ";
-
-            // The whole list goes out in a single call, and the same 30 is passed however many
-            // statements the list holds. If the list grows, check that argument along with it.
-            EaseShared.EaseHelper.ExecuteCommand(sCmd, 30);
-
-        }
         #endregion "UpdateDatabase_Support"
     }
 }

@@ -533,6 +533,17 @@ namespace EaseUpdate
                Update tblSystemDefaults Set PDFReceiptNonCharitableStartingNo =1
                 ", 30);
         }
+        /// <summary>
+        /// The one-off repair that runUtility selects. It gives the 'P' prefix of
+        /// UpdateDBVersion410To411 to PDF receipts that still have none, and leaves every other
+        /// receipt as it is.
+        /// </summary>
+        public void FixPDFReceiptPrefixBug()
+        {
+            EaseHelper.ExecuteCommand(@" 
+               Update tblReceipt Set ReceiptNumberPrefix ='P' WHERE PDFReceipt<>0 AND ReceiptNumberPrefix IS NULL
+                ", 30);
+        }
         #endregion
         #region version 4.12 Update
         public void UpdateDBVersion411To412()
@@ -541,6 +552,30 @@ namespace EaseUpdate
             EaseHelper.ExecuteCommand(@" 
                 ALTER TABLE tblLabel ADD ReceiptType NCHAR VARYING (50) NULL
             ", 30);
+        }
+        #endregion
+        #region version 4.13 Update
+        public void UpdateDBVersion412To413()
+        {
+            // This version changes no schema.
+        }
+        #endregion
+        #region version 4.14 Update
+        public void UpdateDBVersion413To414()
+        {
+            // This version changes no schema.
+        }
+        #endregion
+        #region version 4.15 Update
+        public void UpdateDBVersion414To415()
+        {
+            // This version changes no schema.
+        }
+        #endregion
+        #region version 4.16 Update
+        public void UpdateDBVersion415To416()
+        {
+            // This version changes no schema.
         }
         #endregion
     }

@@ -129,10 +129,10 @@ namespace EaseUpdate
             // These drops are best effort; a failure here is ignored and the key and index drops
             // below still run.
             try {
-                EaseHelper.ExecuteCommand("ALTER TABLE tblCorporate DROP CONSTRAINT CompanyName_ZeroLengthFalse)");
-                EaseHelper.ExecuteCommand("ALTER TABLE tblTicketNumber  DROP CONSTRAINT TicketNumber_ZeroFalse )");
-                EaseHelper.ExecuteCommand("ALTER TABLE ltbVolunteerRegion   DROP CONSTRAINT RegionType_ZeroLengthFalse )");
-                EaseHelper.ExecuteCommand("ALTER TABLE ltbLinkTypes    DROP CONSTRAINT  LinkType_ZeroLengthFalse )");
+                EaseHelper.ExecuteCommand("ALTER TABLE tblCorporate DROP CONSTRAINT CompanyName_ZeroLengthFalse");
+                EaseHelper.ExecuteCommand("ALTER TABLE tblTicketNumber  DROP CONSTRAINT TicketNumber_ZeroFalse");
+                EaseHelper.ExecuteCommand("ALTER TABLE ltbVolunteerRegion   DROP CONSTRAINT RegionType_ZeroLengthFalse");
+                EaseHelper.ExecuteCommand("ALTER TABLE ltbLinkTypes    DROP CONSTRAINT  LinkType_ZeroLengthFalse");
             }
             catch (Exception){ }
             // Only objects whose table names start with "tbl" or "ltb" are dropped.
