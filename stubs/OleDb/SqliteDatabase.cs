@@ -50,7 +50,8 @@ namespace System.Data.OleDb
 
         /// <summary>
         /// Splits a T-SQL batch before each ALTER TABLE, CREATE, UPDATE, INSERT, DELETE or DROP
-        /// TABLE/INDEX that stands outside parentheses.
+        /// TABLE/INDEX that stands outside parentheses and does not follow ON (as in ON DELETE
+        /// CASCADE).
         /// </summary>
         private static List<string> SplitBatch(string batch)
         {
@@ -61,7 +62,7 @@ namespace System.Data.OleDb
             {
                 Token token = reader.Tokens[i];
                 Token next = i + 1 < reader.Tokens.Count ? reader.Tokens[i + 1] : token;
-                bool begins = depth == 0 && (token.Is("CREATE") || token.Is("UPDATE") || token.Is("INSERT") || token.Is("DELETE")
+                bool begins = depth == 0 && !(i > 0 && reader.Tokens[i - 1].Is("ON")) && (token.Is("CREATE") || token.Is("UPDATE") || token.Is("INSERT") || token.Is("DELETE")
                     || (token.Is("ALTER") && next.Is("TABLE")) || (token.Is("DROP") && (next.Is("TABLE") || next.Is("INDEX"))));
                 if (begins && start >= 0)
                 {
