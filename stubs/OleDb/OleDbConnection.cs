@@ -154,15 +154,14 @@ namespace System.Data.OleDb
         /// </summary>
         private DataTable ForeignKeys()
         {
-            DataTable rowset = Rowset("FK_NAME", "FK_TABLE_NAME", "FK_COLUMN_NAME", "PK_TABLE_NAME", "PK_COLUMN_NAME", "ORDINAL", "UPDATE_RULE", "DELETE_RULE");
+            DataTable rowset = Rowset("FK_NAME", "FK_TABLE_NAME", "FK_COLUMN_NAME", "PK_TABLE_NAME", "PK_COLUMN_NAME", "ORDINAL");
             foreach (SqliteTable table in Tables())
                 foreach (SqliteForeignKey key in table.ForeignKeys)
                 {
                     SqliteTable referenced = Engine.LoadTable(key.ReferencedTable);
                     List<string> referencedColumns = key.ReferencedColumns.Count > 0 ? key.ReferencedColumns : referenced.PrimaryKey;
                     for (int i = 0; i < key.Columns.Count; i++)
-                        rowset.Rows.Add(key.Name, table.Name, table.Column(key.Columns[i]).Name, referenced.Name, referenced.Column(referencedColumns[i]).Name,
-                            (long)(i + 1), key.OnUpdate ?? "NO ACTION", key.OnDelete ?? "NO ACTION");
+                        rowset.Rows.Add(key.Name, table.Name, table.Column(key.Columns[i]).Name, referenced.Name, referenced.Column(referencedColumns[i]).Name, (long)(i + 1));
                 }
             return rowset;
         }
@@ -173,22 +172,21 @@ namespace System.Data.OleDb
         /// </summary>
         private DataTable Indexes()
         {
-            DataTable rowset = Rowset("TABLE_NAME", "INDEX_NAME", "PRIMARY_KEY", "UNIQUE", "COLUMN_NAME", "ORDINAL_POSITION");
+            DataTable rowset = Rowset("TABLE_NAME", "INDEX_NAME", "COLUMN_NAME", "ORDINAL_POSITION");
             foreach (SqliteTable table in Tables())
             {
-                Action<string, bool, bool, IEnumerable<string>> add = (name, primaryKey, unique, columns) =>
+                Action<string, IEnumerable<string>> add = (name, columns) =>
                 {
                     long ordinal = 0;
                     foreach (string column in columns)
-                        rowset.Rows.Add(table.Name, name, primaryKey, unique, table.Column(column).Name, ++ordinal);
+                        rowset.Rows.Add(table.Name, name, table.Column(column).Name, ++ordinal);
                 };
                 if (table.PrimaryKey.Count > 0)
-                    add(table.PrimaryKeyName, true, true, table.PrimaryKey);
+                    add(table.PrimaryKeyName, table.PrimaryKey);
                 foreach (SqliteForeignKey key in table.ForeignKeys)
-                    add(key.Name, false, false, key.Columns);
+                    add(key.Name, key.Columns);
                 foreach (string index in Engine.Strings("SELECT name FROM sqlite_master WHERE type = 'index' AND sql IS NOT NULL AND tbl_name = ?", table.Name))
-                    add(index, false, Engine.Strings("SELECT sql FROM sqlite_master WHERE name = ?", index)[0].StartsWith("CREATE UNIQUE", StringComparison.OrdinalIgnoreCase),
-                        Engine.Strings("SELECT name FROM pragma_index_info(?) ORDER BY seqno", index));
+                    add(index, Engine.Strings("SELECT name FROM pragma_index_info(?) ORDER BY seqno", index));
             }
             return rowset;
         }
@@ -202,7 +200,7 @@ namespace System.Data.OleDb
         {
             DataTable rowset = new DataTable();
             foreach (string column in columns)
-                rowset.Columns.Add(column, column == "ORDINAL" || column == "ORDINAL_POSITION" ? typeof(long) : column == "PRIMARY_KEY" || column == "UNIQUE" ? typeof(bool) : typeof(string));
+                rowset.Columns.Add(column, column.StartsWith("ORDINAL") ? typeof(long) : typeof(string));
             return rowset;
         }
     }

@@ -1,3 +1,8 @@
+-- Test data: an Access database at version 3.37, as SQLite holds it for the database stand-in in
+-- stubs/. It has every table and column that the steps from 3.37 to 4.16 and the maintenance
+-- routines use, a few keys and relationships of that version, and a few rows in the tables the
+-- steps change. Load it with: sqlite3 EASE.MDB < ease337.sql
+
 CREATE TABLE ltbLanguage (
     LanguageID INTEGER NOT NULL,
     LanguageName NCHAR VARYING (50),
