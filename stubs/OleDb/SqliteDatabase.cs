@@ -124,9 +124,9 @@ namespace System.Data.OleDb
         {
             SqliteTable table = LoadTable(reader.ReadName());
             Dictionary<string, string> copy = table.Columns.ToDictionary(c => c.Name, c => "[" + c.Name + "]");
-            if (reader.Accept("ADD", "CONSTRAINT") || reader.Accept("ADD", "PRIMARY") || reader.Accept("ADD", "FOREIGN") || reader.Accept("ADD", "CHECK"))
+            if (reader.PeekIs("ADD", "CONSTRAINT"))
             {
-                reader.Position--;
+                reader.Accept("ADD");
                 table.ReadConstraint(reader);
                 // Jet makes the columns of a primary key required.
                 foreach (string name in table.PrimaryKey)
@@ -240,20 +240,19 @@ namespace System.Data.OleDb
 
         /// <summary>
         /// "ALTER DATABASE PASSWORD [new] [old]": sets the new password when the old one is the
-        /// database's password or the database has none. NULL stands for no password.
+        /// database's password or the database has none.
         /// </summary>
         private void ChangePassword(SqlReader reader)
         {
-            Token newPassword = reader.Next();
-            Token oldPassword = reader.Next();
+            string newPassword = reader.ReadName();
+            string oldPassword = reader.ReadName();
             reader.ExpectEnd();
             string current = Password();
-            if (current != null && !(oldPassword.Kind == TokenKind.Name && oldPassword.Text == current))
+            if (current != null && oldPassword != current)
                 throw new Exception("Not a valid password.");
             Run("CREATE TABLE IF NOT EXISTS MSysPassword (Password TEXT)");
             Run("DELETE FROM MSysPassword");
-            if (newPassword.Kind == TokenKind.Name)
-                Run("INSERT INTO MSysPassword (Password) VALUES (?)", newPassword.Text);
+            Run("INSERT INTO MSysPassword (Password) VALUES (?)", newPassword);
         }
 
         /// <summary>

@@ -16,7 +16,6 @@ namespace System.Data.OleDb
         // For a Name the identifier without its brackets or quotes; otherwise the text as written.
         public string Text;
         public int Start;
-        public int End;
 
         public bool Is(string word)
         {
@@ -88,7 +87,6 @@ namespace System.Data.OleDb
                     i += (i + 1 < sql.Length && "<>!".IndexOf(c) >= 0 && "=>".IndexOf(sql[i + 1]) >= 0) ? 2 : 1;
                     token.Kind = TokenKind.Symbol;
                 }
-                token.End = i;
                 if (token.Text == null)
                     token.Text = sql.Substring(token.Start, i - token.Start);
                 Tokens.Add(token);
@@ -102,7 +100,7 @@ namespace System.Data.OleDb
 
         public Token Peek(int ahead = 0)
         {
-            return Position + ahead < Tokens.Count ? Tokens[Position + ahead] : new Token { Kind = TokenKind.Symbol, Text = "", Start = Sql.Length, End = Sql.Length };
+            return Position + ahead < Tokens.Count ? Tokens[Position + ahead] : new Token { Kind = TokenKind.Symbol, Text = "", Start = Sql.Length };
         }
 
         public bool PeekIs(params string[] words)
@@ -146,18 +144,14 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// Reads "(a, b, ...)", a list of names with an optional ASC or DESC after each.
+        /// Reads "(a, b, ...)", a list of names.
         /// </summary>
         public List<string> ReadNameList()
         {
             List<string> names = new List<string>();
             Expect("(");
             do
-            {
                 names.Add(ReadName());
-                if (!Accept("ASC"))
-                    Accept("DESC");
-            }
             while (Accept(","));
             Expect(")");
             return names;
@@ -227,8 +221,8 @@ namespace System.Data.OleDb
         public string ReferencedTable;
         // Empty when the statement named no columns: the key of the referenced table.
         public List<string> ReferencedColumns;
-        public string OnDelete;
-        public string OnUpdate;
+        public bool CascadeDelete;
+        public bool CascadeUpdate;
     }
 
     internal class SqliteCheck
@@ -265,7 +259,7 @@ namespace System.Data.OleDb
             reader.Expect("(");
             do
             {
-                if (reader.PeekIs("CONSTRAINT") || reader.PeekIs("PRIMARY") || reader.PeekIs("FOREIGN") || reader.PeekIs("CHECK"))
+                if (reader.PeekIs("CONSTRAINT"))
                     table.ReadConstraint(reader);
                 else
                     table.Columns.Add(table.ReadColumn(reader));
@@ -277,8 +271,8 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// Reads a column definition. A PRIMARY KEY, REFERENCES or CHECK in it is added to the table;
-        /// IDENTITY adds nothing, since an INTEGER primary key numbers its rows by itself.
+        /// Reads a column definition. A PRIMARY KEY in it is added to the table; IDENTITY adds
+        /// nothing, since an INTEGER primary key numbers its rows by itself.
         /// </summary>
         public SqliteColumn ReadColumn(SqlReader reader)
         {
@@ -294,81 +288,54 @@ namespace System.Data.OleDb
             if (type.Count == 0)
                 throw reader.SyntaxError();
             column.Type = SqlReader.Join(type);
-            string constraintName = null;
             while (!reader.AtEnd && reader.Peek().Text != "," && reader.Peek().Text != ")")
             {
-                if (reader.Accept("CONSTRAINT"))
-                {
-                    constraintName = reader.ReadName();
-                    continue;
-                }
                 if (reader.Accept("NOT", "NULL"))
                     column.NotNull = true;
                 else if (reader.Accept("NULL"))
                     column.NotNull = false;
                 else if (reader.Accept("PRIMARY", "KEY"))
-                {
-                    if (!reader.Accept("ASC"))
-                        reader.Accept("DESC");
-                    reader.Accept("AUTOINCREMENT");
-                    SetPrimaryKey(constraintName ?? "PrimaryKey", new List<string> { column.Name });
-                }
+                    SetPrimaryKey("PrimaryKey", new List<string> { column.Name });
                 else if (reader.Accept("IDENTITY"))
-                {
-                    if (reader.Peek().Text == "(")
-                        reader.ReadParenthesized();
-                }
+                    reader.ReadParenthesized();
                 else if (reader.Accept("DEFAULT"))
-                {
-                    if (reader.Peek().Text == "(")
-                        column.Default = reader.ReadParenthesized();
-                    else
-                    {
-                        Token value = reader.Next();
-                        column.Default = (value.Text == "-" || value.Text == "+") ? value.Text + reader.Next().Text : value.Sql;
-                    }
-                }
-                else if (reader.PeekIs("REFERENCES"))
-                    ForeignKeys.Add(ReadReferences(reader, constraintName ?? "FK_" + Name + "_" + column.Name, new List<string> { column.Name }));
-                else if (reader.Accept("CHECK"))
-                    Checks.Add(new SqliteCheck { Name = constraintName ?? "CK_" + Name + "_" + column.Name, Expression = reader.ReadParenthesized() });
+                    column.Default = reader.Next().Sql;
                 else
                     throw reader.SyntaxError();
-                constraintName = null;
             }
             return column;
         }
 
         private static bool IsColumnConstraint(Token token)
         {
-            foreach (string word in new[] { "CONSTRAINT", "NOT", "NULL", "PRIMARY", "IDENTITY", "DEFAULT", "REFERENCES", "CHECK" })
+            foreach (string word in new[] { "NOT", "NULL", "PRIMARY", "IDENTITY", "DEFAULT" })
                 if (token.Is(word))
                     return true;
             return false;
         }
 
         /// <summary>
-        /// Reads "[CONSTRAINT name] PRIMARY KEY [CLUSTERED] (columns)", "... FOREIGN KEY (columns)
-        /// REFERENCES table [(columns)] [ON DELETE|UPDATE action]" or "... CHECK (expression)".
+        /// Reads "CONSTRAINT name PRIMARY KEY [CLUSTERED] (columns)", "... FOREIGN KEY (columns)
+        /// REFERENCES table [(columns)] [ON DELETE|UPDATE CASCADE]" or "... CHECK (expression)".
         /// </summary>
         public void ReadConstraint(SqlReader reader)
         {
-            string name = reader.Accept("CONSTRAINT") ? reader.ReadName() : null;
-            if (name != null && ConstraintNames().Any(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)))
+            reader.Expect("CONSTRAINT");
+            string name = reader.ReadName();
+            if (ConstraintNames().Any(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)))
                 throw new Exception("Constraint '" + name + "' already exists.");
             if (reader.Accept("PRIMARY", "KEY"))
             {
                 if (!reader.Accept("CLUSTERED"))
                     reader.Accept("NONCLUSTERED");
-                SetPrimaryKey(name ?? "PrimaryKey", reader.ReadNameList());
+                SetPrimaryKey(name, reader.ReadNameList());
             }
             else if (reader.Accept("FOREIGN", "KEY"))
             {
-                List<string> columns = reader.ReadNameList();
-                ForeignKeys.Add(ReadReferences(reader, name ?? "FK_" + Name + "_" + string.Join("_", columns), columns));
+                ForeignKeys.Add(ReadReferences(reader, name, reader.ReadNameList()));
             }
             else if (reader.Accept("CHECK"))
-                Checks.Add(new SqliteCheck { Name = name ?? "CK_" + Name + "_" + (Checks.Count + 1), Expression = reader.ReadParenthesized() });
+                Checks.Add(new SqliteCheck { Name = name, Expression = reader.ReadParenthesized() });
             else
                 throw reader.SyntaxError();
         }
@@ -391,13 +358,11 @@ namespace System.Data.OleDb
                 bool delete = reader.Accept("DELETE");
                 if (!delete)
                     reader.Expect("UPDATE");
-                string action = reader.Accept("CASCADE") ? "CASCADE" : reader.Accept("SET", "NULL") ? "SET NULL" : reader.Accept("NO", "ACTION") ? "NO ACTION" : null;
-                if (action == null)
-                    throw reader.SyntaxError();
+                reader.Expect("CASCADE");
                 if (delete)
-                    key.OnDelete = action;
+                    key.CascadeDelete = true;
                 else
-                    key.OnUpdate = action;
+                    key.CascadeUpdate = true;
             }
             return key;
         }
@@ -442,7 +407,7 @@ namespace System.Data.OleDb
             foreach (SqliteForeignKey key in ForeignKeys)
                 parts.Add("CONSTRAINT [" + key.Name + "] FOREIGN KEY (" + NameList(key.Columns) + ") REFERENCES [" + key.ReferencedTable + "]"
                     + (key.ReferencedColumns.Count > 0 ? " (" + NameList(key.ReferencedColumns) + ")" : "")
-                    + (key.OnDelete != null ? " ON DELETE " + key.OnDelete : "") + (key.OnUpdate != null ? " ON UPDATE " + key.OnUpdate : ""));
+                    + (key.CascadeDelete ? " ON DELETE CASCADE" : "") + (key.CascadeUpdate ? " ON UPDATE CASCADE" : ""));
             foreach (SqliteCheck check in Checks)
                 parts.Add("CONSTRAINT [" + check.Name + "] CHECK " + check.Expression);
             return "CREATE TABLE [" + Name + "] (" + string.Join(", ", parts) + ")";
