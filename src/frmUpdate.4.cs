@@ -436,24 +436,16 @@ namespace EaseUpdate
                 ALTER TABLE tblRelationship ALTER COLUMN RelatedToType NCHAR VARYING (1) NOT NULL
             ");
 
-            // Both composite keys share one try block. If the first ADD fails, the second is
-            // skipped, and either error is ignored. Only the DonorID link cascades deletes from
+            // An error adding either composite key reaches the caller, so the step fails instead
+            // of leaving the relationships dropped. Only the DonorID link cascades deletes from
             // tblDonor; the RelatedToID link does not.
-            try
-            {
-                EaseHelper.ExecuteCommand(@" 
+            EaseHelper.ExecuteCommand(@" 
                         ALTER TABLE tblRelationship ADD CONSTRAINT tblRelationship_tblDonor1 FOREIGN KEY (RelatedToID,RelatedToType) REFERENCES tblDonor (DonorID,DonorType) 
                 ");
 
-                EaseHelper.ExecuteCommand(@" 
+            EaseHelper.ExecuteCommand(@" 
                         ALTER TABLE tblRelationship ADD CONSTRAINT tblRelationship_tblDonor2 FOREIGN KEY (DonorID,DonorType) REFERENCES tblDonor (DonorID,DonorType) ON DELETE CASCADE  	
                 ");
-
-            }
-            catch
-            {
-
-            }
 
         }
        

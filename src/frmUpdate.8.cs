@@ -300,7 +300,7 @@ namespace EaseUpdate
                 ALTER TABLE tblLabel ALTER COLUMN FirstName NCHAR VARYING (255) NULL
             ", 30);
             EaseHelper.ExecuteCommand(@" 
-                ALTER TABLE tblLabel ALTER COLUMN FirstName NCHAR VARYING (255) NULL
+                ALTER TABLE tblLabel ALTER COLUMN LastName NCHAR VARYING (255) NULL
             ", 30);
             EaseHelper.ExecuteCommand(@" 
                 ALTER TABLE tblLabel ALTER COLUMN Title NCHAR VARYING (255) NULL

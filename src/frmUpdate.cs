@@ -60,7 +60,7 @@ namespace EaseUpdate
                     {
                         // Reaching the target version ends the application, while a newer database
                         // only returns and leaves the form open.
-                        MessageBox.Show("No Update Required. Database version is " + EASE_DBVERSION, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("No Update Required. Database version is " + EASE_DBVERSION, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Application.Exit();
                         return;
                     }
@@ -111,7 +111,9 @@ namespace EaseUpdate
             {
 
                 // Any failing step lands here, after the steps before it have already been
-                // committed and recorded, so a rerun resumes from the last recorded version.
+                // committed and recorded, so a rerun resumes from the last recorded version. The
+                // failing step's own transaction is rolled back.
+                EaseHelper.RollbackNetTransaction();
                 MessageBox.Show(ex.ToString(), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

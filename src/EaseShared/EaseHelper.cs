@@ -50,8 +50,7 @@ namespace EaseShared
                 ConnectedTo = EaseConstants.ConnectionType.MSAccess;
                 ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Persist Security Info=False;Data Source=" + dataBase + ";User ID=EASE;Jet OLEDB:System database=" + security + ";Password=;Jet OLEDB:Database Password=" + EasePassword() + ";Mode=Share Exclusive";
             }
-            // A connection left by an earlier attempt is closed first, which rolls back a
-            // transaction that attempt left pending.
+            // A connection left by an earlier attempt is closed first.
             if (EaseConnectionNet != null)
                 EaseConnectionNet.Close();
             NetTransaction = null;
@@ -136,6 +135,16 @@ namespace EaseShared
         public static void CommitNetTransaction()
         {
             NetTransaction.Commit();
+            NetTransaction = null;
+        }
+
+        /// <summary>
+        /// Rolls back the pending transaction, if there is one.
+        /// </summary>
+        public static void RollbackNetTransaction()
+        {
+            if (NetTransaction != null)
+                NetTransaction.Rollback();
             NetTransaction = null;
         }
 

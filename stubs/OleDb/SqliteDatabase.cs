@@ -23,9 +23,9 @@ namespace System.Data.OleDb
 
         /// <summary>
         /// Runs the command text: one Jet statement, or for SQL Server a batch of statements that
-        /// follow each other with no separator. Each statement runs inside a savepoint, so a
-        /// failing one leaves no trace and a pending transaction goes on. The parameters belong to
-        /// the one statement that uses them.
+        /// follow each other, with or without a semicolon between them. Each statement runs inside
+        /// a savepoint, so a failing one leaves no trace and a pending transaction goes on. The
+        /// parameters belong to the one statement that uses them.
         /// </summary>
         public int Execute(string commandText, SqliteCommand parameters)
         {

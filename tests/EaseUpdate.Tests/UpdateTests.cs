@@ -68,12 +68,12 @@ namespace EaseUpdate.Tests
             bool formOpen;
             Assert.Contains("RelatedToType", Assert.Single(TestDatabase.ClickUpdate(out formOpen)));
             Assert.True(formOpen);
-            // Ending the program rolls back the failed step.
-            EaseHelper.EaseConnectionNet.Close();
+            // The failed step is rolled back at once: the database can be fixed while the program
+            // is still open.
+            TestDatabase.Execute(file, "UPDATE tblRelationship SET RelatedToType = 'C'");
             Assert.Equal("3.80", TestDatabase.Scalar(file, "SELECT DatabaseVersion FROM tblSystemDefaults"));
             Assert.Equal(0L, TestDatabase.Scalar(file, "SELECT \"notnull\" FROM pragma_table_info('tblRelationship') WHERE name = 'DonorType'"));
 
-            TestDatabase.Execute(file, "UPDATE tblRelationship SET RelatedToType = 'C'");
             Assert.Equal(new[] { "Successfully updated database to version 4.16" }, TestDatabase.ClickUpdate());
             Assert.Equal(1L, TestDatabase.Scalar(file, "SELECT \"notnull\" FROM pragma_table_info('tblRelationship') WHERE name = 'RelatedToType'"));
         }
