@@ -10,8 +10,8 @@ namespace EaseUpdate
     
 
         /// <summary>
-        /// Database password for current databases. It is only used after the old password has been
-        /// rejected.
+        /// Database password for current databases. SetConnection408 tries it only after the old
+        /// password has been rejected; UpdateDBVersion407To408 gives it to an older database.
         /// </summary>
         private string EasePassword()
         {
@@ -23,20 +23,6 @@ namespace EaseUpdate
         private string EasePassword_old()
         {
             return "OLD_DB_PASSWORD_PLACEHOLDER";
-        }
-        /// <summary>
-        /// The new password that UpdateDBVersion407To408 gives the database: the current one.
-        /// </summary>
-        private string EncryptedUserName()
-        {
-            return EasePassword();
-        }
-        /// <summary>
-        /// The password that UpdateDBVersion407To408 replaces: the old one.
-        /// </summary>
-        private string Encrypt()
-        {
-            return EasePassword_old();
         }
         // Sets the connetion for the update
         private void SetConnection408()

@@ -332,8 +332,8 @@ namespace EaseUpdate
                 return;
             // ALTER DATABASE PASSWORD is not SQL Server syntax, which is why this step skips SQL
             // Server. Both values are placed inside square brackets so that each is read as a
-            // single token.
-            EaseHelper.ExecuteCommand(string.Format(@"ALTER DATABASE PASSWORD [{0}] [{1}] ", EncryptedUserName(), Encrypt()), 30);
+            // single token: the current password, then the old one it replaces.
+            EaseHelper.ExecuteCommand(string.Format(@"ALTER DATABASE PASSWORD [{0}] [{1}] ", EasePassword(), EasePassword_old()), 30);
         }
         #endregion
         #region version 4.09 Update
