@@ -38,14 +38,11 @@ namespace EaseUpdate
             }
             else
             {
-                string DataPath = null;
-                DataPath = GetIniString("EASE", "DatabaseName", INIPath);
-                string ODataPath = null;
-                ODataPath = GetIniString("EASE", "DATAPATH", INIPath);
-                string DataBase = null;
+                string DatabaseName = GetIniString("EASE", "DatabaseName", INIPath);
+                string DataPath = GetIniString("EASE", "DATAPATH", INIPath);
                 // With DATAPATH C:\Data and no DatabaseName, this gives C:\Data\EASE.MDB. With
                 // both keys empty, it gives the bare name EASE.MDB.
-                DataBase = Slasher(ODataPath) + (DataPath == string.Empty ? "EASE.MDB" : DataPath);
+                string DataBase = Slasher(DataPath) + (DatabaseName == string.Empty ? "EASE.MDB" : DatabaseName);
                 string User = "EASE";
                 string Password = "";
                 string Security = AppDomain.CurrentDomain.BaseDirectory + "\\" + "EaseSecurity.MDW";
@@ -68,7 +65,7 @@ namespace EaseUpdate
                         newVersion = true;
                     else
                         throw new Exception("Failure", ex);
-                };
+                }
                 // This second connection replaces the first one. If this Open also fails, the
                 // exception goes straight to the caller.
                 if (newVersion)
@@ -260,8 +257,8 @@ namespace EaseUpdate
             // GetMethod(string) finds only public methods. A private or misspelled name returns
             // null, and the Invoke below then throws NullReferenceException. An overloaded name
             // throws AmbiguousMatchException.
-            var methodMD = instance.GetType().GetMethod(methodName);
-            methodMD.Invoke(instance, null);
+            var method = instance.GetType().GetMethod(methodName);
+            method.Invoke(instance, null);
         }
 
         public void DeleteDuplicateRecords()
@@ -278,7 +275,7 @@ namespace EaseUpdate
         }
 
 
-        private void FixDBStructreAsSame378To383()
+        private void FixDBStructureAsSame378To383()
         {
             // Reconnects first, then applies the five steps strictly in order, because each one
             // expects the schema left by the one before.

@@ -288,8 +288,8 @@ namespace EaseUpdate
         {
             // Four null restrictions fetch every index; filtering happens in the Select below.
             var restrictions = new string[] { null, null, null, null };
-            DataTable myForeignKeysTable = EaseHelper.EaseConnectionNet.GetSchema(OleDbMetaDataCollectionNames.Indexes, restrictions);
-            DataRow[] selectedRows = myForeignKeysTable.Select("TABLE_NAME ='" + tableName + "' AND COLUMN_NAME='" + columnNameInTable + "' AND INDEX_NAME <>  '" + columnNameInTable + "'"); ;
+            DataTable indexesTable = EaseHelper.EaseConnectionNet.GetSchema(OleDbMetaDataCollectionNames.Indexes, restrictions);
+            DataRow[] selectedRows = indexesTable.Select("TABLE_NAME ='" + tableName + "' AND COLUMN_NAME='" + columnNameInTable + "' AND INDEX_NAME <>  '" + columnNameInTable + "'");
 
             // With several candidates the caller cannot tell which constraint to drop, so the step
             // stops here.

@@ -72,7 +72,7 @@ namespace EaseUpdate
                     // Upgrade methods are invoked by name on a separate form instance, so each
                     // step must exist as a method with that exact name.
                     var form = new frmUpdate();
-                    var dbVesion = string.Empty;
+                    var dbVersion = string.Empty;
                     // Versions are handled as integers scaled by 100, so each step moves one
                     // hundredth; for example 4.14 to 4.16 runs UpdateDBVersion414To415 and then
                     // UpdateDBVersion415To416.
@@ -88,15 +88,15 @@ namespace EaseUpdate
                         // The stored string is rebuilt from the step number, so 415 + 1 becomes
                         // "4.16". The row and the table are written inside the same transaction as
                         // the step itself.
-                        dbVesion = ((version + 1) / 100).ToString("0.00");
-                        EaseHelper.SystemDefaultsDataRow.DatabaseVersion = dbVesion;
-                        EaseHelper.ExecuteCommand("Update tblSystemDefaults Set DatabaseVersion= '" + dbVesion + "'");
+                        dbVersion = ((version + 1) / 100).ToString("0.00");
+                        EaseHelper.SystemDefaultsDataRow.DatabaseVersion = dbVersion;
+                        EaseHelper.ExecuteCommand("Update tblSystemDefaults Set DatabaseVersion= '" + dbVersion + "'");
                         if (version != 371)
                             EaseHelper.CommitNetTransaction();
                     }
 
 
-                    MessageBox.Show("Successfully updated database to version " + dbVesion, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("Successfully updated database to version " + dbVersion, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
