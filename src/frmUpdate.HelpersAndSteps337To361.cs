@@ -195,7 +195,7 @@ namespace EaseUpdate
             int intBytesRead;
             // The resource is copied in 14096-byte chunks. Read returns 0 at end of stream, which
             // ends the loop.
-            while ((intBytesRead = stmReader.Read(byteStreamArray, 0, 14096)) > 0)
+            while ((intBytesRead = stmReader.Read(byteStreamArray, 0, byteStreamArray.Length)) > 0)
             {
                 streamWriter.Write(byteStreamArray, 0, intBytesRead);
             }
@@ -210,7 +210,7 @@ namespace EaseUpdate
             try
             {
                 // try loading Crystal Reports runtime Assembly.
-                System.Reflection.Assembly a = System.Reflection.Assembly.ReflectionOnlyLoad("CrystalDecisions.CrystalReports.Engine, Version=13.0.3500.0, Culture=neutral, PublicKeyToken=692fbea5521e1304");
+                System.Reflection.Assembly.ReflectionOnlyLoad("CrystalDecisions.CrystalReports.Engine, Version=13.0.3500.0, Culture=neutral, PublicKeyToken=692fbea5521e1304");
                 // crystal runtime was installed sucessfully, return true.
                 result = true;
             }
@@ -232,7 +232,7 @@ namespace EaseUpdate
             try
             {
                 // try loading Crystal Reports runtime Assembly.
-                System.Reflection.Assembly a = System.Reflection.Assembly.ReflectionOnlyLoad("CrystalDecisions.CrystalReports.Engine, Version=13.0.2000.0,Culture=neutral, PublicKeyToken=692fbea5521e1304");
+                System.Reflection.Assembly.ReflectionOnlyLoad("CrystalDecisions.CrystalReports.Engine, Version=13.0.2000.0,Culture=neutral, PublicKeyToken=692fbea5521e1304");
                 // crystal runtime was installed sucessfully, return true.
                 result = true;
             }

@@ -54,8 +54,6 @@ namespace EaseUpdate
             // yields one row per constraint, so a two-column key such as (DonorID, DonorType) is
             // dropped once rather than twice. Field<long> needs the column to hold Int64 values;
             // any other type throws InvalidCastException.
-            List<DataRow> foreignKeyDT =  (dt.AsEnumerable().Where(y=>IsEaseTable(y.Field<string>("FK_TABLE_NAME"))).Where(y=>y.Field<long>("ORDINAL")==1)).ToList();
-            
          (dt.AsEnumerable().Where(y => IsEaseTable(y.Field<string>("FK_TABLE_NAME"))).Where(y => y.Field<long>("ORDINAL") == 1)).ToList().ForEach(x => EaseHelper.ExecuteCommand
                                (@"ALTER TABLE " + x.Field<string>("FK_TABLE_NAME") + " Drop CONSTRAINT [" + x.Field<string>("FK_NAME") + "]",30));
             #endregion Dropping old foreign keys.
@@ -65,8 +63,6 @@ namespace EaseUpdate
             // its columns, and those indexes are easier to drop once the constraints are gone. The
             // schema is read again here so the index list reflects the state after the constraint
             // drops.
-            oledb = (OleDbConnection)EaseHelper.EaseConnectionNet;
-
             // Again no restrictions are given, so every index on every table is listed, including
             // primary key indexes.
             dt = oledb.GetOleDbSchemaTable(OleDbSchemaGuid.Indexes, new string[4]);
@@ -75,8 +71,6 @@ namespace EaseUpdate
             // single DROP INDEX per index. Primary keys are indexes in this schema rowset, so they
             // are dropped here too, which lets the ADD CONSTRAINT ... PRIMARY KEY statements below
             // succeed on tables that already had one.
-            List<DataRow> foreignKeyDT_Indexes = (dt.AsEnumerable().Where(y => IsEaseTable(y.Field<string>("TABLE_NAME"))).Where(y => y.Field<long>("ORDINAL_POSITION") == 1)).ToList();
-
             (dt.AsEnumerable().Where(y => IsEaseTable(y.Field<string>("TABLE_NAME"))).Where(y => y.Field<long>("ORDINAL_POSITION") == 1)).ToList().ForEach(x => EaseHelper.ExecuteCommand
                                   ("DROP INDEX  [" + x.Field<string>("INDEX_NAME") + "] ON " + x.Field<string>("TABLE_NAME"), 30));
 

@@ -39,11 +39,9 @@ namespace EaseUpdate
             // example, if tblReceipt has 3 rows with a NULL Printed value, the first run sets
             // those 3 rows to 0 and a later run matches 0 rows. Keep that guard on any statement
             // added here, or a rerun would reset real data.
-            string sCmd = sNullDefaultsCmd;
-
             // The whole list goes out in a single call, and the same 30 is passed however many
             // statements the list holds. If the list grows, check that argument along with it.
-            EaseShared.EaseHelper.ExecuteCommand(sCmd, 30);
+            EaseShared.EaseHelper.ExecuteCommand(sNullDefaultsCmd, 30);
 
         }
 

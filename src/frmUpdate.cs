@@ -143,13 +143,13 @@ namespace EaseUpdate
             // Keeping only rows with ordinal 1 yields one row per key or index, even when it spans
             // several columns, so none is dropped twice.
             var foreignKeys = table.AsEnumerable().Where(y => IsEaseTable(y.Field<string>("FK_TABLE_NAME"))).Where(y => y.Field<Int64>("ORDINAL") == 1).ToList();
-            foreignKeys.Where(y => IsEaseTable(y.Field<string>("FK_TABLE_NAME"))).Where(y => y.Field<Int64>("ORDINAL") == 1).ToList().ForEach((y) =>
+            foreignKeys.ForEach((y) =>
                 EaseHelper.ExecuteCommand("ALTER TABLE " + y.Field<string>("FK_TABLE_NAME") + " Drop CONSTRAINT [" + y.Field<string>("FK_NAME") + "]")
             );
 
             table = ((OleDbConnection)EaseHelper.EaseConnectionNet).GetOleDbSchemaTable(OleDbSchemaGuid.Indexes, new object[] { null, null, null, null });
             var indexes = table.AsEnumerable().Where(y => IsEaseTable(y.Field<string>("TABLE_NAME"))).Where(y => y.Field<Int64>("ORDINAL_POSITION") == 1).ToList();
-            indexes.Where(y => IsEaseTable(y.Field<string>("TABLE_NAME"))).Where(y => y.Field<Int64>("ORDINAL_POSITION") == 1).ToList().ForEach((y) =>
+            indexes.ForEach((y) =>
             EaseHelper.ExecuteCommand("DROP INDEX  [" + y.Field<string>("INDEX_NAME") + "] ON " + y.Field<string>("TABLE_NAME"))
             );
         }
